@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps a character's rigidbodies kinematic until it is killed while marked as the shot target,
+/// and then turns it into a ragdoll.
+/// </summary>
+public class KinematicBodiesHandler : MonoBehaviour {
+	[HideInInspector]
+	public  bool  isTarget;
+	
+	private Component[] components;
+	#region Start Function
+	void Start () {
+	
+		components = transform.GetComponentsInChildren<Rigidbody>();
+		for(int i=0;i<components.Length;i++)
+		{
+            ((Rigidbody)components[i]).rigidbody.isKinematic = true;
+		}
+
+		EventBroadcaster.Enemy_killed_Event += HandleEnemy_killed_Event;
+		EventBroadcaster.CivilianKilled_Event += HandleCivilianKilled_Event;
+	}
+
+	void OnDisable ()
+	{
+		EventBroadcaster.Enemy_killed_Event -= HandleEnemy_killed_Event;
+		EventBroadcaster.CivilianKilled_Event -= HandleCivilianKilled_Event;
+	}
+	
+	void HandleCivilianKilled_Event ()
+	{
+		// Every subscribed character gets the event, so only the one flagged by the shot goes
+		// limp.
+		if(isTarget)	
+		{
+			RemoveKinematics();
+		}
+	}
+
+	void HandleEnemy_killed_Event ()
+	{
+		if(isTarget)	
+		{
+			RemoveKinematics();
+		}
+	}
+
+	void RemoveKinematics ()
+	{
+		if(isTarget)
+		{
+			// Fetched again here so rigidbodies added after Start are included too.
+			components = transform.GetComponentsInChildren<Rigidbody>();
+
+	    	for(int i=0;i<components.Length;i++)
+			{
+	            ((Rigidbody)components[i]).rigidbody.isKinematic = false;
+			}
+		}
+	}
+	#endregion
+
+	#region Update Function
+	void Update () {
+	
+	}
+	#endregion
+}
