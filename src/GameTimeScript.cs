@@ -16,7 +16,7 @@ public class GameTimeScript : MonoBehaviour {
 	private bool            isTimerStarted;
 	#region Start and Update Calls
 	void Start () {
-		if(MainGame.Instance.Level.LevelType == LevelType.TimedLevel)
+		if(MainGame.Instance.Level.LevelType == LevelType.TimeBased)
 		{
 			timerContainer.SetActive(true);
 			timer= MainGame.Instance.Level.LevelTime;
@@ -48,7 +48,7 @@ public class GameTimeScript : MonoBehaviour {
 	}
 
 	void UpdateTimer () {
-		if(MainGame.Instance.Level.LevelType == LevelType.TimedLevel)
+		if(MainGame.Instance.Level.LevelType == LevelType.TimeBased)
 		{
 			if(timer > 0)
 			{

@@ -270,14 +270,14 @@ public class MainGame{
 			,isLevelCompleted = false
 			, mainMenuAdDisplayed = false
 			, isRemovedAds = false
+			, enemyDamageFactor = 10
 		};
 
 	}
 
 	public void InitializeGame_FromPlayerPrefernces(){
-		// GetInt returns 0 for missing keys. On a fresh install this sets levelsUnlocked to 0,
-		// turns music and sound off, and zeroes coins and item counts, overriding the defaults
-		// above.
+		// GetInt returns 0 for missing keys, so PlayerPreferences saves the defaults above under
+		// every missing key before this runs.
 		_game.levelsUnlocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
 		// Flags are stored as ints. Only 1 reads as true; any other value, including a missing
 		// key, is false.

@@ -61,6 +61,7 @@ public class MainMenuScript : MonoBehaviour {
 	void Awake()
 	{
 		int rand = UnityEngine.Random.Range(0, backgroundSprites.Length) ;
+		InitializeBackground(rand);
 	}
 
 	void Update()
@@ -102,7 +103,7 @@ public class MainMenuScript : MonoBehaviour {
 
 					rateUs.SetActive(false);
 					isRateUsPopup = false;
-					Application.OpenURL("market://details?id=" + AdNetworkID_Android.PACKAGE_NAME);
+					Application.OpenURL("market://details?id=" + Constants.GAME_PACKAGE_NAME);
 				}
 
 				if(hit.collider.transform.tag == "NoButton")
@@ -161,6 +162,8 @@ public class MainMenuScript : MonoBehaviour {
 
 	void InitializeBackground(int rand)
 	{
+		spriteRenderer = background.GetComponent<SpriteRenderer>();
+		spriteRenderer.sprite = backgroundSprites[rand];
 	}
 
 

@@ -28,7 +28,7 @@ public class RemoveAdsScript : MonoBehaviour {
 		Debug.Log(" InAppPurchasing  : " + productId);
 		
 		// Only the package name plus ".removeads" counts. Other product ids are ignored.
-		if(productId == AdNetworkID_Android.PACKAGE_NAME + ".removeads")
+		if(productId == Constants.GAME_PACKAGE_NAME + ".removeads")
 		{
 			MainGame.Instance.Game.isRemovedAds = true;
 			// MainMenuScript reads this key to hide the button on later launches. Save writes it
@@ -53,7 +53,7 @@ public class RemoveAdsScript : MonoBehaviour {
 			{
 				if(hit.collider.transform.tag == "RemoveAds")
 				{
-					storeScript.PurchaseProduct(AdNetworkID_Android.PACKAGE_NAME + ".removeads");
+					storeScript.PurchaseProduct(Constants.GAME_PACKAGE_NAME + ".removeads");
 				}
 			}
 		}

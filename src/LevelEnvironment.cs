@@ -1,0 +1,1 @@
+public enum LevelEnvironment {Environment1, Environment2, Environment3};

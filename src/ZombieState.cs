@@ -1,0 +1,1 @@
+public enum ZombieState {walk, attack, die};
