@@ -10,6 +10,11 @@ using UnityEngine;
 /// </summary>
 public static class Host
 {
+	static Host()
+	{
+		Engine.SceneBuilder = Scenes.Build;
+	}
+
 	public static void Main()
 	{
 		Do("load GameLoad");
@@ -21,7 +26,6 @@ public static class Host
 	{
 		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
-		Engine.SceneBuilder = Scenes.Build;
 		GameObject target = w.Length > 1 ? GameObject.Find(w[1]) : null;
 		float a, b;
 		KeyCode key;

@@ -73,13 +73,6 @@ public static class Scenes
 		return new Sprite { name = name };
 	}
 
-	static GameObject Prefab(string name)
-	{
-		GameObject go = Engine.Prefab(name);
-		go.SetActive(true);
-		return go;
-	}
-
 	static void GameLoad()
 	{
 		Obj("GameLoad", 0, 0).AddComponent<GameLoadController>();
@@ -223,16 +216,16 @@ public static class Scenes
 		Obj("Sign", 30, -190, 80).AddComponent<LookAt>().target = player.transform;
 
 		// Prefabs.
-		fire.prefab_timer = Prefab("FireRateTimer");
+		fire.prefab_timer = Engine.Prefab("FireRateTimer");
 		fire.prefab_timer.AddComponent<Timer>();
-		fire.concreteDustParticle = Prefab("ConcreteDust");
-		fire.pistolCatrigePrefab = Prefab("Cartridge");
-		GameObject bullet = Prefab("Bullet");
+		fire.concreteDustParticle = Engine.Prefab("ConcreteDust");
+		fire.pistolCatrigePrefab = Engine.Prefab("Cartridge");
+		GameObject bullet = Engine.Prefab("Bullet");
 		bullet.AddComponent<BulletHandler>();
-		GameObject follow = Prefab("FollowBullet");
+		GameObject follow = Engine.Prefab("FollowBullet");
 		BulletFollowHandler followHandler = follow.AddComponent<BulletFollowHandler>();
 		followHandler.followCamera = Obj("FollowCamera", 0, 0, -1, follow.transform).AddComponent<Camera>();
-		GameObject muzzle = Prefab("MuzzleFlash");
+		GameObject muzzle = Engine.Prefab("MuzzleFlash");
 		foreach (GunFiringHandler handler in handlers)
 		{
 			handler.bulletPrefab = bullet;
@@ -241,9 +234,9 @@ public static class Scenes
 		}
 		AirStrikeScript airStrike = Obj("AirStrike", 0, 0).AddComponent<AirStrikeScript>();
 		airStrike.airstrikeCount = game.airstrikeCounterText;
-		airStrike.blast_prefab = Prefab("Blast");
+		airStrike.blast_prefab = Engine.Prefab("Blast");
 		airStrike.airStrikePositionsGameObject = positions;
-		EnemyBullet = Prefab("EnemyBullet");
+		EnemyBullet = Engine.Prefab("EnemyBullet");
 		EnemyBullet.AddComponent<EnemyBulletHandler>();
 	}
 
@@ -255,6 +248,7 @@ public static class Scenes
 		go.transform.localScale = new Vector3(1, 2, 1);
 		go.AddComponent<Collider>();
 		go.AddComponent<Rigidbody>();
+		Obj(tag + "Head", x, -199, 25, go.transform).AddComponent<Rigidbody>();
 		go.AddComponent<Animation>();
 		go.AddComponent<NavMeshAgent>().speed = 0.5f;
 		go.AddComponent<CharacterNavMeshHandler>().target = target;

@@ -17,8 +17,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0f)
 		{
-			GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
-			Engine.Destroy(go, t);
+			Engine.Destroy((GameObject)obj, t);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -72,8 +71,6 @@ namespace UnityEngine
 			}
 			return found.ToArray();
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object

@@ -18,7 +18,7 @@ public abstract class GameTest : IDisposable
 
 	protected GameTest()
 	{
-		Host.Do("load Stats");
+		Host.Do("load Stats"); // tears down the last test's scene while its MainGame still stands
 		Console.SetOut(log);
 		PlayerPrefs.DeleteAll();
 		typeof(MainGame).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

@@ -82,31 +82,21 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void ReloadRefillsAClipWithShotsFired()
-	{
-		int reloads = 0;
-		EventBroadcaster.GameEventHandler count = () => reloads++;
-		EventBroadcaster.GunReload_Event += count;
-		Play();
-		Run(Fire, "send EventBroadcaster ReloadButtonClicked");
-		EventBroadcaster.GunReload_Event -= count;
-		Assert.Equal("x 8", Text("BulletCountText"));
-		Assert.Equal(1, reloads);
-		Assert.True(Find("Gun1").animation.isPlaying);
-		Assert.Equal(1f, Find("Gun1").animation["Take 001"].time);
-	}
-
-	[Fact]
-	public void AFullClipIsNotReloaded()
+	public void ReloadRefillsAClipWithShotsFiredAndLeavesAFullOneAsItIs()
 	{
 		int reloads = 0;
 		EventBroadcaster.GameEventHandler count = () => reloads++;
 		EventBroadcaster.GunReload_Event += count;
 		Play();
 		Run("send EventBroadcaster ReloadButtonClicked");
+		int whenFull = reloads;
+		Run(Fire, "send EventBroadcaster ReloadButtonClicked");
 		EventBroadcaster.GunReload_Event -= count;
-		Assert.Equal(0, reloads);
+		Assert.Equal(0, whenFull);
+		Assert.Equal(1, reloads);
 		Assert.Equal("x 8", Text("BulletCountText"));
+		Assert.True(Find("Gun1").animation.isPlaying);
+		Assert.Equal(1f, Find("Gun1").animation["Take 001"].time);
 	}
 
 	[Fact]
@@ -132,8 +122,9 @@ public class LevelTests : GameTest
 		Run("aim Enemy", Fire);
 		Assert.True(Active("FollowBullet"));
 		Run("wait 3");
-		Assert.False(Find("Enemy").rigidbody.isKinematic);
-		Assert.True(Find("Civilian").rigidbody.isKinematic);
+		Assert.False(Find("Enemy").rigidbody.isKinematic || Find("EnemyHead").rigidbody.isKinematic);
+		Assert.False(Find("Enemy").animation.enabled);
+		Assert.True(Find("CivilianHead").rigidbody.isKinematic);
 		Assert.Equal("1/5", Text("EnemyCounterText"));
 		Assert.Equal(1, PlayerPrefs.GetInt(Constants.PLAYER_PREF_TOTAL_ENEMIES_KILLED));
 		Assert.False(Active("LevelCompletedPopup"));
@@ -149,8 +140,9 @@ public class LevelTests : GameTest
 	{
 		Play();
 		Run("aim Civilian", Fire, "wait 3");
-		Assert.False(Find("Civilian").rigidbody.isKinematic);
-		Assert.True(Find("Enemy").rigidbody.isKinematic);
+		Assert.False(Find("Civilian").rigidbody.isKinematic || Find("CivilianHead").rigidbody.isKinematic);
+		Assert.False(Find("Civilian").animation.enabled);
+		Assert.True(Find("EnemyHead").rigidbody.isKinematic);
 		Assert.Equal("0/5", Text("EnemyCounterText"));
 		Run("wait 3");
 		Assert.True(Active("GameOverPopup"));

@@ -53,6 +53,7 @@ public class MenuTests : GameTest
 		Run("load MainMenu", "wait 0.1", "load MainMenu", "wait 0.1");
 		string sprite = Find("Background").GetComponent<SpriteRenderer>().sprite.name;
 		Assert.Contains(sprite, new[] { "menu_bg1", "menu_bg2", "menu_bg3" });
+		Assert.Equal(50f, Find("Background").transform.position.x);
 		Assert.Contains("AdMob: banner stopped", Log);
 		Assert.Equal(2, Log.Split("HeyZap: interstitial Menu").Length);
 	}
