@@ -81,8 +81,6 @@ namespace UnityEngine
 		public string tag { get; set; }
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
