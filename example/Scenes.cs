@@ -56,7 +56,7 @@ public static class Scenes
 		return Obj(name, x, y, 0, parent, active).AddComponent<TextMesh>();
 	}
 
-	public static Camera MakeCamera(string name, string tag)
+	static Camera MakeCamera(string name, string tag)
 	{
 		GameObject go = Obj(name, 480, 320, -10);
 		go.tag = tag;
