@@ -67,6 +67,8 @@ public static class Host
 		{
 			string text = go.name + " " + go.transform.position;
 			if (go.transform.localScale != Vector3.one) text += " scale " + go.transform.localScale;
+			SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
+			if (renderer != null && renderer.sprite != null) text += " sprite " + renderer.sprite.name;
 			if (go.GetComponent<TextMesh>() != null) text += " \"" + go.GetComponent<TextMesh>().text + "\"";
 			Console.WriteLine("  " + text);
 		}

@@ -15,6 +15,7 @@ public static class Scenes
 		{ "GameLoad", GameLoad }, { "MainMenu", MainMenu }, { "SelectLevel", SelectLevel },
 		{ "Scene1", Level }, { "Scene2", Level }, { "Scene3", Level },
 		{ "Stats", MainCamera }, { "StoreGuns", MainCamera }, { "Environment1", MainCamera },
+		{ "LevelsSelction", LevelsSelction },
 	};
 
 	/// <summary>The enemy's bullet: no script of the game instantiates it yet.</summary>
@@ -31,7 +32,7 @@ public static class Scenes
 		made.Clear();
 	}
 
-	public static GameObject Obj(string name, float x, float y, float z = 0, Transform parent = null, bool active = true)
+	static GameObject Obj(string name, float x, float y, float z = 0, Transform parent = null, bool active = true)
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
@@ -42,7 +43,7 @@ public static class Scenes
 	}
 
 	/// <summary>A tappable object, tagged with its name.</summary>
-	public static GameObject Button(string name, float x, float y, Transform parent = null, bool active = true)
+	static GameObject Button(string name, float x, float y, Transform parent = null, bool active = true)
 	{
 		GameObject go = Obj(name, x, y, 0, parent, active);
 		go.tag = name;
@@ -63,7 +64,7 @@ public static class Scenes
 		return go.AddComponent<Camera>();
 	}
 
-	public static void MainCamera()
+	static void MainCamera()
 	{
 		MakeCamera("Main Camera", "MainCamera");
 	}
@@ -103,6 +104,14 @@ public static class Scenes
 		script.hudCamera = hud;
 		script.loading = Obj("Loading", 480, 320, 0, null, false);
 		menu.AddComponent<RemoveAdsScript>().removeAdsButton = removeAds;
+	}
+
+	// The old level picker: nothing in the game loads it.
+	static void LevelsSelction()
+	{
+		MainCamera();
+		for (int i = 1; i <= 3; i++) Button("Level" + i, 120 + 180 * i, 320);
+		Obj("LevelsSelction", 0, 0).AddComponent<LevelsSelction>();
 	}
 
 	static void SelectLevel()

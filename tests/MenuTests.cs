@@ -159,13 +159,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void OldLevelPickerSetsTheLevelAndLoadsEnvironment1()
 	{
-		Scenes.Builders["LevelPicker"] = () =>
-		{
-			Scenes.MainCamera();
-			Scenes.Button("Level2", 300, 300);
-			Scenes.Obj("Picker", 0, 0).AddComponent<LevelsSelction>();
-		};
-		Run("load LevelPicker", "tap Level2");
+		Run("load LevelsSelction", "tap Level2");
 		Assert.Equal("Environment1", Application.loadedLevelName);
 		Assert.Same(MainGame.Instance.LevelsDictionary[2], MainGame.Instance.Level);
 	}
