@@ -57,7 +57,6 @@ public class EventBroadcaster : MonoBehaviour {
 	public void MissionStart ()            { Raise(MissionStart_Event); }
 	public void EnemyBulletHitPlayer ()    { Raise(Enemy_Bullet_HitPlayerEvent); }
 	public void Headshot ()                { Raise(Headshot_Event); }
-	public void BulletHitEnemy ()          { Raise(BulletHitEnemy_Event); }
 	#endregion
 
 	void Raise (GameEventHandler handler) {
