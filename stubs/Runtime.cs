@@ -63,13 +63,14 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Debug.Log("Application.Quit");
+			PlayerPrefs.Save();
 			Engine.HasQuit = true;
 		}
 	}
 
 	/// <summary>
-	/// Kept in memory; Save writes them to the file named by PLAYERPREFS_FILE (else playerprefs.txt in
-	/// the working folder), which is read back on first use.
+	/// Kept in memory; Save, and Application.Quit, write them to the file named by PLAYERPREFS_FILE (else
+	/// playerprefs.txt in the working folder), which is read back on first use.
 	/// </summary>
 	public static class PlayerPrefs
 	{
