@@ -12,7 +12,7 @@ public class CanvasHandler : MonoBehaviour {
 		Debug.Log(button.name.ToString());
 	}
 
-	void Start(){
+	void OnEnable(){
 		EventBroadcaster.MissionStart_Event += HandleMissionStart_Event;
 	}
 

@@ -52,7 +52,7 @@ public class CharacterNavMeshHandler : MonoBehaviour {
 
 		// An enemy within 1 unit of its target ends the game. The flag makes GameOver fire once
 		// instead of every frame.
-		if(this.gameObject.transform.tag == "Enemy")
+		if(this.gameObject.transform.tag == "Enemy" && target != null)
 		{
 			distance=Vector3.Distance(this.gameObject.transform.position , target.transform.position);
 			
@@ -64,7 +64,7 @@ public class CharacterNavMeshHandler : MonoBehaviour {
 			}
 		}
 
-		if(this.gameObject.transform.position == target.transform.position)
+		if(target != null && this.gameObject.transform.position == target.transform.position)
 		{
 			Debug.Log("Game Over final");
 		}

@@ -121,7 +121,7 @@ public class GameController : MonoBehaviour {
 	
 	/// <summary>
 	/// Damage is subtracted before the check, so health can go below zero; any value at or under
-	/// zero starts game over.
+	/// zero starts game over, once.
 	/// </summary>
 	void HandleEnemy_Bullet_HitPlayerEvent ()
 	{
@@ -129,7 +129,7 @@ public class GameController : MonoBehaviour {
 	
 		MainGame.Instance.Player.health -= MainGame.Instance.Game.enemyDamageFactor;
 		Debug.Log("Player Health : " + MainGame.Instance.Player.health);
-		if(MainGame.Instance.Player.health <= 0)
+		if(MainGame.Instance.Player.health <= 0 && !MainGame.Instance.Game.isGameOver)
 		{
 			MainGame.Instance.Game.isGameOver = true;
 			GameOver();
@@ -168,13 +168,15 @@ public class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each call unlocks one more level and adds 10 coins, so the reward is given as many times as
-	/// this runs.
+	/// Only the first call to finish unlocks one more level and adds 10 coins; a later kill's call
+	/// ends once the level is completed.
 	/// </summary>
 	IEnumerator LevelCompletedCoroutine (float delay)
 	{
 		Debug.Log("Level completd called");
 		yield return new WaitForSeconds(delay);	
+		if(MainGame.Instance.Game.isLevelCompleted)
+			yield break;
 		GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().LevelCompleted();
 		MainGame.Instance.Game.isLevelCompleted = true;
 		Time.timeScale = 0;

@@ -84,17 +84,14 @@ public class GunFireScript : MonoBehaviour {
 					}
 					GameObject catridge =   Instantiate(pistolCatrigePrefab, cartrigePosition.transform.position , transform.rotation) as GameObject;
 				} 
-				// A hit on an enemy or civilian raises CameraFollowShot instead of FiringEvent, so
-				// the ammo count in GameController does not go up for that shot.
+				// A hit on an enemy or civilian also raises CameraFollowShot; every shot raises
+				// FiringEvent, so the ammo count in GameController goes up for it.
 				if(enableCameraView)
 				{
 					enableCameraView = false;
 					GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().CameraFollowShot();
 				}
-				else
-				{
-					GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().FiringEvent();
-				}
+				GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().FiringEvent();
 			}
 		}
 		

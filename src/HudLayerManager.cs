@@ -14,7 +14,7 @@ public class HudLayerManager : MonoBehaviour {
 
 	Ray ray;
 	RaycastHit hit;
-	void Start () {
+	void OnEnable () {
 		EventBroadcaster.MissionStart_Event            += HandleMissionStart_Event;
 
 	}

@@ -22,7 +22,7 @@ public class KinematicBodiesHandler : MonoBehaviour {
 		EventBroadcaster.CivilianKilled_Event += HandleCivilianKilled_Event;
 	}
 
-	void OnDisable ()
+	void OnDestroy ()
 	{
 		EventBroadcaster.Enemy_killed_Event -= HandleEnemy_killed_Event;
 		EventBroadcaster.CivilianKilled_Event -= HandleCivilianKilled_Event;

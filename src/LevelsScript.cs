@@ -141,6 +141,8 @@ public class LevelsScript : MonoBehaviour {
 		intro1bg.SetActive(false);
 		intro2bg.SetActive(false);
 		intro3bg.SetActive(false);
+		// Stops the text still being typed, so two texts never mix.
+		StopAllCoroutines();
 
 		//check if its the same level again, if not then display with animation
 		if(selectedlevel != levelNumber && levelNumber <= levelsUnlocked)
@@ -148,6 +150,11 @@ public class LevelsScript : MonoBehaviour {
 			introText.text = string.Empty;
 			// LevelsDictionary is keyed by level number starting at 1.
 			StartCoroutine(TypeText(MainGame.Instance.LevelsDictionary[levelNumber].TargetText));
+		}
+		else if(levelNumber <= levelsUnlocked)
+		{
+			// The tap cleared the text, so the same level's text is shown again at once.
+			introText.text = MainGame.Instance.LevelsDictionary[levelNumber].TargetText;
 		}
 
 		selectedlevel = levelNumber;
@@ -203,11 +210,12 @@ public class LevelsScript : MonoBehaviour {
 		if(levelNumber <= levelsUnlocked)
 		{
 			MainGame.Instance.Game.currenLevel = levelNumber;
+			MainGame.Instance.Level = MainGame.Instance.LevelsDictionary[levelNumber];
 			// Loading is shown first because the scene load call blocks.
 			loading.SetActive(true);
 			
 			//loadmap1
-			if(MainGame.Instance.Game.currenLevel == 1 || MainGame.Instance.Game.currenLevel == 4 || MainGame.Instance.Game.currenLevel == 7  || MainGame.Instance.Game.currenLevel == 10)
+			if(MainGame.Instance.Game.currenLevel == 1 || MainGame.Instance.Game.currenLevel == 4 || MainGame.Instance.Game.currenLevel == 7)
 			{
 				Application.LoadLevel("Scene1");
 			}
@@ -219,7 +227,7 @@ public class LevelsScript : MonoBehaviour {
 			}
 			
 			//loadmap3
-			if(MainGame.Instance.Game.currenLevel == 3 || MainGame.Instance.Game.currenLevel == 6 || MainGame.Instance.Game.currenLevel == 9)
+			if(MainGame.Instance.Game.currenLevel == 3 || MainGame.Instance.Game.currenLevel == 6 || MainGame.Instance.Game.currenLevel == 9 || MainGame.Instance.Game.currenLevel == 10)
 			{
 				Application.LoadLevel("Scene3");
 			}

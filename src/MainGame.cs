@@ -160,7 +160,7 @@ public class MainGame{
 	
 	/// <summary>
 	/// Public, and rebuilding creates new Gun objects. CurrentGun keeps pointing at the old one
-	/// until UpdateCurrentGun runs.
+	/// until UpdateCurrentGun runs. Guns 2 and 3 stay locked until their saved unlock is 1.
 	/// </summary>
 	public void InitializeGuns(){
 
@@ -174,13 +174,13 @@ public class MainGame{
 
 		_gunsDictionary.Add(GunType.Gun2, new Gun{
 			Type = GunType.Gun2, GunName = "AK47", Speed = .2f
-			, IsLocked = false, Price = 1500, ClipSize = 15
+			, IsLocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_GUN2_UNLOCKED) != 1, Price = 1500, ClipSize = 15
 			, Damage = 100, RecoileStabilty = 95f, Accuracy = 95f, Range = 2000f, ReloadSpeed = 1f
 		});		
 		
 		_gunsDictionary.Add(GunType.Gun3, new Gun{
 			Type = GunType.Gun3, GunName = "M16", Speed = .2f
-			, IsLocked = false, Price = 2500, ClipSize = 20
+			, IsLocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_GUN3_UNLOCKED) != 1, Price = 2500, ClipSize = 20
 			, Damage = 100, RecoileStabilty = 98f, Accuracy = 99f, Range = 3000f, ReloadSpeed = .8f
 		});
 	}

@@ -69,9 +69,10 @@ public class MainMenuScript : MonoBehaviour {
 		if(Input.GetKey(KeyCode.Escape) && isRateUsPopup)
 		{
 			rateUs.SetActive(false);
+			isRateUsPopup = false;
 		}
 		// The Flurry session is ended before quitting so it is closed properly.
-		if(Input.GetKeyDown(KeyCode.Escape) && !settingsPopupDisplayed)
+		else if(Input.GetKeyDown(KeyCode.Escape) && !settingsPopupDisplayed)
 		{
 			//Flurry
 			FlurryAgent.Instance.onEndSession();

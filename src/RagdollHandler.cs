@@ -17,7 +17,7 @@ public class RagdollHandler : MonoBehaviour {
 	
 	}
 
-	void OnDisable()
+	void OnDestroy()
 	{
 		EventBroadcaster.Firing_Event 			-=HandleFiring_Event;
 		EventBroadcaster.Enemy_killed_Event 	-= HandleEnemy_killed_Event;

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine: Object, GameObject, Component, Behaviour and MonoBehaviour, with
-// Awake, OnEnable, Start, Update and OnDisable called by name as Unity calls them.
+// Awake, OnEnable, Start, Update, OnDisable and OnDestroy called by name as Unity calls them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -247,6 +247,11 @@ namespace UnityEngine
 		{
 			MethodInfo m = Engine.Find(GetType(), methodName);
 			Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, null));
+		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.StopRoutines(this);
 		}
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)

@@ -104,6 +104,10 @@ public class LevelTests : GameTest
 	{
 		Play();
 		Run("send EventBroadcaster SwapGunClick");
+		Assert.True(Active("Gun1"));
+		PlayerPrefs.SetInt(Constants.PLAYER_PREF_GUN2_UNLOCKED, 1);
+		PlayerPrefs.SetInt(Constants.PLAYER_PREF_GUN3_UNLOCKED, 1);
+		Run("load Scene1", "wait 1.1", "send EventBroadcaster SwapGunClick");
 		Assert.True(Active("Gun2"));
 		Assert.False(Active("Gun1") || Active("Gun3"));
 		Run(Fire, "wait 0.2", Fire);
@@ -121,6 +125,7 @@ public class LevelTests : GameTest
 		Play();
 		Run("aim Enemy", Fire);
 		Assert.True(Active("FollowBullet"));
+		Assert.Equal("x 7", Text("BulletCountText"));
 		Run("wait 3");
 		Assert.False(Find("Enemy").rigidbody.isKinematic || Find("EnemyHead").rigidbody.isKinematic);
 		Assert.False(Find("Enemy").animation.enabled);
@@ -128,9 +133,11 @@ public class LevelTests : GameTest
 		Assert.Equal("1/5", Text("EnemyCounterText"));
 		Assert.Equal(1, PlayerPrefs.GetInt(Constants.PLAYER_PREF_TOTAL_ENEMIES_KILLED));
 		Assert.False(Active("LevelCompletedPopup"));
-		Run("wait 3");
+		Run(Fire, "wait 3");
 		Assert.True(Active("LevelCompletedPopup"));
 		Assert.Equal(0f, Time.timeScale);
+		Run("key Escape", "tap ResumeButton", "wait 4");
+		Assert.Equal("2/5", Text("EnemyCounterText"));
 		Assert.Equal(2, PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED));
 		Assert.Equal(20f, PlayerPrefs.GetFloat(Constants.PLAYER_PREF_COINS));
 	}
@@ -166,6 +173,7 @@ public class LevelTests : GameTest
 	public void AnEnemyReachingThePlayerEndsTheGame()
 	{
 		Play();
+		Find("Civilian").GetComponent<CharacterNavMeshHandler>().target = null;
 		Run("send EventBroadcaster MissionStart", Fire, "wait 10");
 		Assert.False(Active("GameOverPopup"));
 		Run("wait 2");

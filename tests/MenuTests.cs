@@ -68,6 +68,8 @@ public class MenuTests : GameTest
 		Assert.Contains("Application.OpenURL market://details?id=" + Constants.GAME_PACKAGE_NAME, Log);
 		Run("tap RateUs", "tap NoButton");
 		Assert.False(Active("RateUsPopup"));
+		Run("tap RateUs", "key Escape");
+		Assert.False(Active("RateUsPopup") || Engine.HasQuit);
 		Run("tap SettingsButton");
 		Assert.Equal(-16.5f, Find("SettingsPopup").transform.position.x);
 		Run("tap SettingsButton");
@@ -130,6 +132,10 @@ public class MenuTests : GameTest
 		Run("tap Level2", "tap NextButton");
 		Assert.Equal("Scene2", Application.loadedLevelName);
 		Assert.Equal(2, MainGame.Instance.Game.currenLevel);
+		Assert.Same(MainGame.Instance.LevelsDictionary[2], MainGame.Instance.Level);
+		PlayerPrefs.SetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED, 10);
+		Run("load SelectLevel", "tap Level10", "tap NextButton");
+		Assert.Equal("Scene3", Application.loadedLevelName);
 	}
 
 	[Fact]
