@@ -10,7 +10,7 @@ public class AirStrikeScript : MonoBehaviour {
 	public TextMesh airstrikeCount;
 	public GameObject blast_prefab;
 	public GameObject airStrikePositionsGameObject;
-	Transform[] postions;
+	Transform[] positions;
 
 	// Use this for initialization
 	void Start () {
@@ -19,7 +19,7 @@ public class AirStrikeScript : MonoBehaviour {
 	void Awake(){
 		// GetComponentsInChildren also returns the container's own Transform, so one blast spawns
 		// at the container itself.
-		postions = airStrikePositionsGameObject.GetComponentsInChildren<Transform>();
+		positions = airStrikePositionsGameObject.GetComponentsInChildren<Transform>();
 	}
 
 	void OnEnable(){
@@ -32,14 +32,14 @@ public class AirStrikeScript : MonoBehaviour {
 
 	void HandleAirStrikeButtonClicked_Event ()
 	{
-		StartCoroutine (DoAirStrik ());
+		StartCoroutine (DoAirStrike ());
 	}
 
-	IEnumerator DoAirStrik(){
+	IEnumerator DoAirStrike(){
 		// Each blast waits 0.1 s, the first included, so six positions take 0.6 s.
-		for (int i  = 0; i < postions.Length; i++) {
+		for (int i  = 0; i < positions.Length; i++) {
 			yield return new WaitForSeconds(0.1f);
-			GameObject clone = (GameObject) Instantiate(blast_prefab,postions[i].position,postions[i].rotation);
+			Instantiate(blast_prefab,positions[i].position,positions[i].rotation);
 		}
 	}
 }

@@ -32,8 +32,8 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		CBExternal.showInterstitial(CBLocation.Default);
-		GameObject clone = GameObject.Find("WantedBig");
-		wanted.GetComponent<SpriteRenderer>().sprite = clone.GetComponent<SpriteRenderer>().sprite;
+		GameObject wantedBig = GameObject.Find("WantedBig");
+		wanted.GetComponent<SpriteRenderer>().sprite = wantedBig.GetComponent<SpriteRenderer>().sprite;
 		Time.timeScale = 1;
 
 		iTween.CameraFadeAdd();
@@ -187,8 +187,6 @@ public class GameController : MonoBehaviour {
 		// Coins are saved with SetFloat, so any reader must use GetFloat with the same key.
 		MainGame.Instance.Player.coins += 10;
 		PlayerPrefs.SetFloat(Constants.PLAYER_PREF_COINS , MainGame.Instance.Player.coins);
-		
-		PlayerPrefs.SetFloat(Constants.PLAYER_PREF_COINS , MainGame.Instance.Player.coins);
 		PlayerPrefs.Save();
 	}
 	
@@ -245,7 +243,7 @@ public class GameController : MonoBehaviour {
 	IEnumerator InitializeNewEnemy ()
 	{
 		yield return new WaitForSeconds(5);
-		GameObject clone = Instantiate(enemy_Prefab , new Vector3(0,0,0) , transform.rotation) as GameObject;
+		Instantiate(enemy_Prefab , Vector3.zero , transform.rotation);
 	}
 
 	#region Gun Functionalities
@@ -336,7 +334,7 @@ public class GameController : MonoBehaviour {
 		// Spawns at most one enemy per call, stopping once the level's NumberOfEnemies is reached.
 		if(enemiesGeneratedCount < MainGame.Instance.Level.NumberOfEnemies)
 		{
-			GameObject clone = Instantiate(enemiesPrefabs[Random.Range(0,enemiesPrefabs.Length)] , levelPositions[Random.Range(0,levelPositions.Length)].position  , transform.rotation) as GameObject;
+			Instantiate(enemiesPrefabs[Random.Range(0,enemiesPrefabs.Length)] , levelPositions[Random.Range(0,levelPositions.Length)].position  , transform.rotation);
 			enemiesGeneratedCount++;
 		}
 	}

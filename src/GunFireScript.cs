@@ -14,7 +14,7 @@ public class GunFireScript : MonoBehaviour {
 
 	
 	private Timer         firingTimer;
-	private GameObject    cartrigePosition;
+	private GameObject    cartridgePosition;
 	public GameObject	  pistolCatrigePrefab;
 	private bool          enableCameraView;
 	
@@ -31,7 +31,7 @@ public class GunFireScript : MonoBehaviour {
 	}
 
 	void Awake () {
-		cartrigePosition = GameObject.Find("CatridgePosition");
+		cartridgePosition = GameObject.Find("CatridgePosition");
 	}
 	#endregion
 	void OnEnable ()
@@ -66,23 +66,23 @@ public class GunFireScript : MonoBehaviour {
 				if(Physics.Raycast(spawner.transform.position, spawner.transform.TransformDirection(Vector3.forward), out hit))
 				{
 					if(hit.collider.transform.tag != "Enemy"){
-						GameObject effect = Instantiate(concreteDustParticle , hit.point , Quaternion.Euler(new Vector3(-90 , 0 , 0))) as GameObject;
+						Instantiate(concreteDustParticle , hit.point , Quaternion.Euler(new Vector3(-90 , 0 , 0)));
 					}
 
 					// The tag is checked on the root so a hit on any child collider still counts.
-					if(hit.collider.transform.root.transform.tag == "Enemy" || hit.collider.transform.root.transform.tag == "Civilian")
+					if(hit.collider.transform.root.tag == "Enemy" || hit.collider.transform.root.tag == "Civilian")
 					{
 						enableCameraView = true;
 						
 						enemyBulletHitPosition = hit.point;
-						GameObject enemy = hit.collider.transform.root.transform.gameObject;
+						GameObject enemy = hit.collider.transform.root.gameObject;
 						enemy.GetComponent<KinematicBodiesHandler>().isTarget = true;
 						enemy.GetComponent<RagdollHandler>().isTarget = true;
 						// isEnemy is only ever set to true here, never reset.
-						if(hit.collider.transform.root.transform.tag == "Enemy")
+						if(hit.collider.transform.root.tag == "Enemy")
 							isEnemy = true;
 					}
-					GameObject catridge =   Instantiate(pistolCatrigePrefab, cartrigePosition.transform.position , transform.rotation) as GameObject;
+					Instantiate(pistolCatrigePrefab, cartridgePosition.transform.position , transform.rotation);
 				} 
 				// A hit on an enemy or civilian also raises CameraFollowShot; every shot raises
 				// FiringEvent, so the ammo count in GameController goes up for it.
@@ -108,13 +108,13 @@ public class GunFireScript : MonoBehaviour {
 
 
 	#region Timer Setup
-	Timer CreateTimer ( float delay_ )
+	Timer CreateTimer ( float delay )
 	{
 		GameObject timerGo = (GameObject) GameObject.Instantiate( prefab_timer, Vector3.zero, Quaternion.identity ); 
 		
 		Timer timer = timerGo.GetComponent<Timer>();
 
-		timer.SetTimeDuration(delay_);
+		timer.SetTimeDuration(delay);
 		
 		return timer;
 	}

@@ -54,7 +54,7 @@ public class GunFiringHandler : MonoBehaviour {
 	void HandleCameraFollowShot_Event ()
 	{
 		GameObject bullet = Instantiate(cameraFollowBulletPrefab , muzzlePosition.position , muzzlePosition.rotation) as GameObject;
-		bullet.transform.parent = muzzlePosition.transform;
+		bullet.transform.parent = muzzlePosition;
 		bullet.transform.position = muzzlePosition.position;
 		bullet.transform.rotation = Quaternion.Euler(0 ,90 , 0);
 		GameObject gameController = GameObject.Find("GameController");
@@ -67,11 +67,11 @@ public class GunFiringHandler : MonoBehaviour {
 
 			StartCoroutine(PlayGunShotAnimation());
 
-			GameObject muzzleFlash = Instantiate(muzzle , muzzlePosition.position , muzzlePosition.transform.rotation) as GameObject;
+			Instantiate(muzzle , muzzlePosition.position , muzzlePosition.rotation);
 
 			GameObject bullet = Instantiate(bulletPrefab , muzzlePosition.position , muzzlePosition.rotation) as GameObject;
 			// The bullet is parented to the muzzle, so it moves with the gun.
-			bullet.transform.parent = muzzlePosition.transform;
+			bullet.transform.parent = muzzlePosition;
 			bullet.transform.position = muzzlePosition.position;
 			bullet.transform.rotation = muzzlePosition.rotation;
 	}

@@ -8,14 +8,14 @@ public class KinematicBodiesHandler : MonoBehaviour {
 	[HideInInspector]
 	public  bool  isTarget;
 	
-	private Component[] components;
+	private Rigidbody[] components;
 	#region Start Function
 	void Start () {
 	
 		components = transform.GetComponentsInChildren<Rigidbody>();
 		for(int i=0;i<components.Length;i++)
 		{
-            ((Rigidbody)components[i]).rigidbody.isKinematic = true;
+            components[i].isKinematic = true;
 		}
 
 		EventBroadcaster.Enemy_killed_Event += HandleEnemy_killed_Event;
@@ -55,7 +55,7 @@ public class KinematicBodiesHandler : MonoBehaviour {
 
 	    	for(int i=0;i<components.Length;i++)
 			{
-	            ((Rigidbody)components[i]).rigidbody.isKinematic = false;
+	            components[i].isKinematic = false;
 			}
 		}
 	}

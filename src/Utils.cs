@@ -50,9 +50,7 @@ public class Utils {
 	public static void makeMultiresObject(Transform obj)
 	{
 		float x = obj.localScale.x ; 
-		float y = obj.localScale.y ;
 		float newX = x * 640 / 960 * (float)Screen.width/Screen.height;
-		float newY = y * 960 / 640 * (float)Screen.width/Screen.height;
 		// Only x scale and x position are adjusted. y and z are kept.
 		obj.localScale = new Vector3(newX , obj.localScale.y , obj.localScale.z);
 		
