@@ -56,11 +56,6 @@ public class GameTimeScript : MonoBehaviour {
 				minutes = Mathf.Floor(timer / 60);
 				seconds= Mathf.RoundToInt(timer % 60);
 				
-				if(minutes < 10)
-					minutes = minutes;
-				if(seconds < 10)
-					seconds = Mathf.RoundToInt(seconds);
-				
 				timeText.text = minutes.ToString("00") +":"+seconds.ToString("00");
 			}
 			else

@@ -27,9 +27,9 @@ public class LevelsBackgroundSmoothMovement : MonoBehaviour {
 			{
 				Touch touch = Input.GetTouch(0);
 				
-				x += Input.GetTouch(0).deltaPosition.x;		//accumulate how much we are moving along the X axis
+				x += touch.deltaPosition.x;		//accumulate how much we are moving along the X axis
 				
-				y += Input.GetTouch(0).deltaPosition.y;		//accumulate how much we are moving along the Y axis
+				y += touch.deltaPosition.y;		//accumulate how much we are moving along the Y axis
 				
 				//we clamp our values to limit how far the camera can move
 				//our clamp function takes the value we are applying it to as well as the minimum and max allowed values

@@ -153,7 +153,6 @@ public class MainGame{
 		});
 
 		_store = new Store();
-		_store.storeItems = new Dictionary<ItemType, StoreItem>();
 		_store.storeItems = _storeItems;
 
 	}
