@@ -286,13 +286,6 @@ public class MainGame{
 		_game.isPlayingFirstTime = PlayerPrefs.GetInt(Constants.PLAYER_PREF_PLAYING_FIRST_TIME) == 1 ? true : false ;
 		_game.isRemovedAds = PlayerPrefs.GetInt(Constants.PLAYER_PREF_STORE_REMOVE_ADS) == 1 ? true : false ;
 
-		// A saved unlock only ever clears IsLocked. A 0 leaves the current value.
-		if(PlayerPrefs.GetInt(Constants.PLAYER_PREF_GUN2_UNLOCKED) == 1){
-			_gunsDictionary[GunType.Gun2].IsLocked = false;
-		}
-		if(PlayerPrefs.GetInt(Constants.PLAYER_PREF_GUN3_UNLOCKED) == 1){
-			_gunsDictionary[GunType.Gun3].IsLocked = false;
-		}
 		// Read with GetFloat, so coins have to be written with SetFloat under this key.
 		_player.coins = PlayerPrefs.GetFloat(Constants.PLAYER_PREF_COINS);
 		// Relies on the Airstrike and HealthKit entries that InitializePlayer always adds.
